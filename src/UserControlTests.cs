@@ -10,6 +10,7 @@ namespace UnitTests
     public class UserControlTests
     {
         [Test]
+        [Platform( "Win" )]
         public void Test1()
         {
             AutoResetEvent are = new AutoResetEvent( false );
