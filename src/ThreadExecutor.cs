@@ -12,7 +12,7 @@ namespace UnitTests
         /// </summary>
         public static void RunCodeAsSTA( AutoResetEvent are, ThreadStart originalDelegate )
         {
-            Thread tt = new Thread(
+            Thread staThread = new Thread(
                                             delegate()
                                             {
                                                 try
@@ -32,8 +32,8 @@ namespace UnitTests
                                                 }
                                             } );
             // Must be called before Start; WPF objects cannot be created on an MTA thread.
-            tt.SetApartmentState( ApartmentState.STA );
-            tt.Start();
+            staThread.SetApartmentState( ApartmentState.STA );
+            staThread.Start();
         }
     }
 }
